@@ -1,0 +1,15 @@
+using System;
+
+namespace Telrelio.App.Model
+{
+    public interface IEntityAudit
+    {
+        /// <summary>
+        /// Audit fields for creation and last change; the setters let the data layer fill them.
+        /// </summary>
+        DateTime CreatedDate { get; set; }
+        string CreatedBy { get; set; }
+        DateTime UpdatedDate { get; set; }
+        string UpdatedBy { get; set; }
+    }
+}

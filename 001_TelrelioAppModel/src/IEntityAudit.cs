@@ -1,0 +1,15 @@
+using System;
+
+namespace Telrelio.App.Model
+{
+    /// <summary>
+    /// Entities implementing this get all four fields stamped by SaveChanges.
+    /// </summary>
+    public interface IEntityAudit 
+    {
+         DateTime CreatedDate { get; set; }
+         string CreatedBy { get; set; }
+         DateTime UpdatedDate { get; set; }
+         string UpdatedBy { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+namespace Telrelio.App.Model.Migrations
+{
+    using System.Data.Entity;
+    using System.Data.Entity.Migrations;
+    
+    internal sealed class Configuration : DbMigrationsConfiguration<TelrelioDataContext>
+    {
+        public Configuration()
+        {
+            // Schema changes happen only through explicit migration classes like those above.
+            AutomaticMigrationsEnabled = false;
+        }
+
+        protected override void Seed(TelrelioDataContext context)
+        {
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Telrelio.App.Model.Migrations {
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class upravaModel6 : IMigrationMetadata {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(upravaModel6));
+        
+        string IMigrationMetadata.Id {
+            get { return "201803181255158_upravaModel6"; }
+        }
+        
+        string IMigrationMetadata.Source {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Telrelio.App.Model.Migrations {
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class upravaModel9 : IMigrationMetadata {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(upravaModel9));
+        
+        string IMigrationMetadata.Id {
+            get { return "201804071749314_upravaModel9"; }
+        }
+        
+        string IMigrationMetadata.Source {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}
