@@ -7,6 +7,9 @@ namespace Telrelio.App.Model
     /// </summary>
     public interface IEntityAudit 
     {
+        /// <summary>
+        /// Audit fields for creation and last change; the setters let the data layer fill them.
+        /// </summary>
          DateTime CreatedDate { get; set; }
          string CreatedBy { get; set; }
          DateTime UpdatedDate { get; set; }

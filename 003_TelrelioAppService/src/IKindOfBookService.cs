@@ -1,0 +1,8 @@
+using Telrelio.App.Model;
+
+namespace Telrelio.App.Service
+{
+    public interface IKindOfBookService : IEntityService<KindOfBook>
+    {
+    }
+}
