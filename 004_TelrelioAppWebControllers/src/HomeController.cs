@@ -60,7 +60,7 @@ namespace Telrelio.App.Web.Controllers {
             int[] audioBookIds = new int[] { 75, 76, 77, 78 };
 
             BookModelView model = new BookModelView();
-            model.BookList = _bookService.GetAll().OrderByDescending(b => b.ID).ThenBy(b => b.Approved).ToList();
+            model.BookList = _bookService.GetAll().OrderBy(b => b.ID).ThenBy(b => b.Approved).ToList();
             List<Book> designatedBooksEbooks = new List<Book>();
             List<Book> designatedBooksAudioBooks = new List<Book>();
 
@@ -1314,7 +1314,7 @@ namespace Telrelio.App.Web.Controllers {
                             if (!firstLetterOfLastNameList.Contains(firstLetter)) firstLetterOfLastNameList.Add(firstLetter);
                         } else { // pouze uživatel, co daný záznam vložil, a administrátor může vidět svoje neschválené záznamy
                             if (User.Identity.GetUserId() != null) {
-                                if (author.UserID.Equals(User.Identity.GetUserId()) || UserManager.FindById(User.Identity.GetUserId()).Roles.ElementAt(0).RoleId == "0") {
+                                if (User.Identity.GetUserId().Equals(author.UserID) || UserManager.FindById(User.Identity.GetUserId()).Roles.ElementAt(0).RoleId == "0") {
                                     authors.Add(author);
                                     if (!firstLetterOfLastNameList.Contains(firstLetter)) firstLetterOfLastNameList.Add(firstLetter);
                                 }
@@ -1327,7 +1327,7 @@ namespace Telrelio.App.Web.Controllers {
                         if (!firstLetterOfLastNameList.Contains(firstLetter)) firstLetterOfLastNameList.Add(firstLetter);
                     } else { // pouze uživatel, co daný záznam vložil, a administrátor může vidět svoje neschválené záznamy
                         if (User.Identity.GetUserId() != null) {
-                            if (author.UserID.Equals(User.Identity.GetUserId()) || UserManager.FindById(User.Identity.GetUserId()).Roles.ElementAt(0).RoleId == "0") {
+                            if (User.Identity.GetUserId().Equals(author.UserID) || UserManager.FindById(User.Identity.GetUserId()).Roles.ElementAt(0).RoleId == "0") {
                                 authors.Add(author);
                                 if (!firstLetterOfLastNameList.Contains(firstLetter)) firstLetterOfLastNameList.Add(firstLetter);
                             }
@@ -1423,7 +1423,7 @@ namespace Telrelio.App.Web.Controllers {
             }
             ApplicationUser user = UserManager.FindById(User.Identity.GetUserId());
             if (user != null) {
-                if (author.UserID.Equals(user.Id) || user.Roles.ElementAt(0).RoleId == "0") {
+                if (user.Id.Equals(author.UserID) || user.Roles.ElementAt(0).RoleId == "0") {
                     _authorService.Delete(author);
                     return Redirect("/Home/Authors");
                 } else {

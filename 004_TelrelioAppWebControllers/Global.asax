@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Telrelio.App.Web.MvcApplication" Language="C#" %>
