@@ -1,6 +1,8 @@
 using Microsoft.AspNet.Identity;
 using Microsoft.AspNet.Identity.EntityFramework;
 using Telrelio.App.Model;
+using System;
+using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
 
@@ -28,7 +30,7 @@ namespace Telrelio.App.Web.Controllers {
                 IdentityResult result = UserManager.Create(user, password);
                 if (result.Succeeded) {
                     UserManager.AddToRole(user.Id, UserRole);
-                    FormsAuthentication.SetAuthCookie(user.Id, false);
+                    Response.Cookies.Add(FormsAuthentication.GetAuthCookie(user.Id, false));
                     Success(string.Format("Vítejte, {0}.", user.Nick), false);
                     return Redirect("/Home/Index");
                 }
@@ -53,12 +55,12 @@ namespace Telrelio.App.Web.Controllers {
                 ViewBag.ReturnUrl = returnUrl;
                 return View();
             }
-            FormsAuthentication.SetAuthCookie(user.Id, false);
+            Response.Cookies.Add(FormsAuthentication.GetAuthCookie(user.Id, false));
             return Redirect(Url.IsLocalUrl(returnUrl) ? returnUrl : "/Home/Index");
         }
 
         public ActionResult LogOff() {
-            FormsAuthentication.SignOut();
+            Response.Cookies.Add(new HttpCookie(FormsAuthentication.FormsCookieName, "") { Expires = DateTime.Now.AddDays(-1) });
             return Redirect("/Home/Index");
         }
     }
