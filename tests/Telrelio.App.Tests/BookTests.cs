@@ -1,11 +1,7 @@
 using System.Collections.Specialized;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Web;
 using System.Web.Mvc;
-using Moq;
 using Telrelio.App.Model;
 using Telrelio.App.Web.Models;
 using Xunit;
@@ -21,24 +17,6 @@ namespace Telrelio.App.Tests
         {
             _owner = User("eva");
             _admin = User("admin", "Admin");
-        }
-
-        private static T Model<T>(ActionResult result)
-        {
-            return (T)((ViewResult)result).Model;
-        }
-
-        internal static HttpPostedFileBase Picture(string name, string contentType)
-        {
-            var stream = new MemoryStream();
-            using (var bitmap = new Bitmap(4, 4)) bitmap.Save(stream, ImageFormat.Png);
-            stream.Position = 0;
-            var file = new Mock<HttpPostedFileBase>();
-            file.Setup(f => f.FileName).Returns(name);
-            file.Setup(f => f.ContentType).Returns(contentType);
-            file.Setup(f => f.InputStream).Returns(stream);
-            file.Setup(f => f.SaveAs(It.IsAny<string>())).Callback<string>(path => File.WriteAllBytes(path, stream.ToArray()));
-            return file.Object;
         }
 
         private CreateBookModelView NewBook()

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Security.Principal;
@@ -60,6 +62,24 @@ namespace Telrelio.App.Tests
             controller.ControllerContext = new ControllerContext(http.Object, new RouteData(), controller);
             controller.Url = new UrlHelper(controller.ControllerContext.RequestContext);
             return controller;
+        }
+
+        protected static T Model<T>(ActionResult result)
+        {
+            return (T)((ViewResult)result).Model;
+        }
+
+        protected static HttpPostedFileBase Picture(string name, string contentType)
+        {
+            var stream = new MemoryStream();
+            using (var bitmap = new Bitmap(4, 4)) bitmap.Save(stream, ImageFormat.Png);
+            stream.Position = 0;
+            var file = new Mock<HttpPostedFileBase>();
+            file.Setup(f => f.FileName).Returns(name);
+            file.Setup(f => f.ContentType).Returns(contentType);
+            file.Setup(f => f.InputStream).Returns(stream);
+            file.Setup(f => f.SaveAs(It.IsAny<string>())).Callback<string>(path => File.WriteAllBytes(path, stream.ToArray()));
+            return file.Object;
         }
 
         protected static UserManager<ApplicationUser> Users()
