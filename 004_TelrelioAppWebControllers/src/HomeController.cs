@@ -690,6 +690,11 @@ namespace Telrelio.App.Web.Controllers {
             
             List<Book_Genre> book_Genres = _bookGenreService.GetAll().ToList();
             List<Book_KindOfBook> book_KindOfBooks = _bookKindOfBookService.GetAll().ToList();
+            foreach (var item in book_KindOfBooks) {
+                if (item.BookID == model.book.ID && model.book.Book_KindOfBook.Count() <= 0) {
+                    model.book.Book_KindOfBook.Add(item);
+                }
+            }
             if (model.book.Book_KindOfBook.Count() > 0) {
                 model.publishHouseID = model.book.Book_KindOfBook.ElementAt(0).Publishing_House.ID;
                 model.formatID = model.book.Book_KindOfBook.ElementAt(0).Format.ID;

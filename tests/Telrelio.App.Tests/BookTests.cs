@@ -122,13 +122,19 @@ namespace Telrelio.App.Tests
         [Fact]
         public void EditBookUpdatesTheBookAndItsEdition()
         {
+            Add(new Publishing_House { Name = "Albatros" });
             var house = Add(new Publishing_House { Name = "Host" });
+            var format = Add(new Format { Name = "MOBI" });
             var stored = Book("R.U.R.", _owner);
+            Add(new Book_KindOfBook { BookID = stored.ID, KindOfBookID = 1, Publishing_HouseID = house.ID, FormatID = format.ID, LanguageID = 1, Relased = "1920" });
             var book = new Book { ID = stored.ID, Name = "Válka s mloky", OriginalName = "-", Annotation = "-", LanguageID = 1, UserID = _owner.Id };
 
-            Home(_owner).EditBook(new CreateBookModelView { book = book, publishHouseID = house.ID, formatID = 1 }, null);
+            var form = Model<CreateBookModelView>(Home(_owner).EditBook(stored.ID));
+            Assert.Equal(new[] { house.ID, format.ID }, new[] { form.publishHouseID, form.formatID });
+            Home(_owner).EditBook(new CreateBookModelView { book = book, publishHouseID = form.publishHouseID, formatID = form.formatID }, null);
             Assert.Equal("Válka s mloky", All<Book>().Single().Name);
-            Assert.Equal(house.ID, All<Book_KindOfBook>().Single().Publishing_HouseID);
+            var edition = All<Book_KindOfBook>().Single();
+            Assert.Equal(new[] { house.ID, format.ID }, new[] { edition.Publishing_HouseID, edition.FormatID });
         }
 
         [Fact]
