@@ -108,18 +108,12 @@ CREATE TABLE "Book_Genre" (
 
 CREATE TABLE "Book_KindOfBook" (
     "ID" integer NOT NULL PRIMARY KEY AUTOINCREMENT,
-    "BookID" int NOT NULL,
+    "BookID" int NOT NULL REFERENCES "Book" ("ID") ON DELETE CASCADE,
     "KindOfBookID" int NOT NULL REFERENCES "KindOfBook" ("ID") ON DELETE CASCADE,
     "Publishing_HouseID" int NOT NULL REFERENCES "Publishing_House" ("ID") ON DELETE CASCADE,
     "Relased" nvarchar NULL,
     "FormatID" int NOT NULL REFERENCES "Format" ("ID") ON DELETE CASCADE,
     "LanguageID" int NOT NULL REFERENCES "Language" ("ID") ON DELETE CASCADE
-);
-
-CREATE TABLE "BookBook_KindOfBook" (
-    "Book_ID" int NOT NULL REFERENCES "Book" ("ID") ON DELETE CASCADE,
-    "Book_KindOfBook_ID" int NOT NULL REFERENCES "Book_KindOfBook" ("ID") ON DELETE CASCADE,
-    PRIMARY KEY ("Book_ID", "Book_KindOfBook_ID")
 );
 
 CREATE TABLE "Book_KindOfBook_Artist" (

@@ -45,7 +45,7 @@ namespace Telrelio.App.Model
         public virtual KindOfBook KindOfBook { get; set; }
 
         [ForeignKey("BookID")]
-        public virtual ICollection<Book> Book { get; set; }
+        public virtual Book Book { get; set; }
 
         
 

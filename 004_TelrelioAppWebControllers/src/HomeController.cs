@@ -31,6 +31,7 @@ namespace Telrelio.App.Web.Controllers {
         private Service.IAuthor_BookService _authorBookService;
         private Service.IBook_KindOfBook_ArtistService _book_KindOfBook_ArtistService;
         private object entities;
+        private static readonly string[] pictureExtensions = { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".webp" };
 
         protected TelrelioDataContext ApplicationDbContext { get; set; }
         protected UserManager<ApplicationUser> UserManager { get; set; }
@@ -103,11 +104,11 @@ namespace Telrelio.App.Web.Controllers {
             author.BirthDate = "nj";
             author.BirthPlace = "dwd";
             author.CV = "dadad";
-            _authorService.Create(author);
+            if (!_authorService.GetAll().Any(a => a.FirstName == author.FirstName && a.LastName == author.LastName)) _authorService.Create(author); // ukázkový autor jen jednou
 
             Publishing_House house = new Publishing_House();
             house.Name = "Albatros";
-            _houseService.Create(house);
+            if (!_houseService.GetAll().Any(h => h.Name == house.Name)) _houseService.Create(house);
 
             ViewBag.Message = "Your application description page.";
 
@@ -207,6 +208,17 @@ namespace Telrelio.App.Web.Controllers {
 
         [HttpPost]
         public ActionResult EditReview(Review review) {
+            Review stored = ApplicationDbContext.Reviews.Find(review.ID);
+            ApplicationUser user = UserManager.FindById(User.Identity.GetUserId());
+            if (stored == null) {
+                return HttpNotFound();
+            }
+            if (!user.Id.Equals(stored.UserID) && user.Roles.ElementAt(0).RoleId != "0") {
+                Danger("Recenzi může upravit pouze uživatel, co jej přidal nebo admin!", false);
+                return RedirectToAction("DetailReview", "Home", new { id = review.ID });
+            }
+            review.UserID = stored.UserID;
+            if (user.Roles.ElementAt(0).RoleId != "0") review.Approved = stored.Approved; // schvaluje pouze admin
             _reviewService.Update(review);
             return Redirect("/Home/Review");
         }
@@ -559,9 +571,11 @@ namespace Telrelio.App.Web.Controllers {
                         miniImage.Dispose();
                         createView.book.ImageName = imageName;
                     } else {
-                        var fileName = Path.GetFileName(picture.FileName);
-                        picture.SaveAs(Server.MapPath("~/Uploads/Book/" + fileName));
-                        createView.book.ImageName = fileName;
+                        var fileName = Guid.NewGuid().ToString() + Path.GetExtension(picture.FileName).ToLower();
+                        if (pictureExtensions.Contains(Path.GetExtension(fileName))) { // jiné soubory než obrázky se neukládají
+                            picture.SaveAs(Server.MapPath("~/Uploads/Book/" + fileName));
+                            createView.book.ImageName = fileName;
+                        }
                     }
                 }
 
@@ -707,6 +721,17 @@ namespace Telrelio.App.Web.Controllers {
         [HttpPost]
         public ActionResult EditBook(CreateBookModelView createView, HttpPostedFileBase picture) {
             int bookID = createView.book.ID;
+            Book stored = ApplicationDbContext.Books.Find(bookID);
+            ApplicationUser user = UserManager.FindById(User.Identity.GetUserId());
+            if (stored == null) {
+                return HttpNotFound();
+            }
+            if (!user.Id.Equals(stored.UserID) && user.Roles.ElementAt(0).RoleId != "0") {
+                Danger("Knihu může upravit pouze uživatel, co jej přidal nebo admin!", false);
+                return RedirectToAction("DetailBook", "Home", new { id = bookID });
+            }
+            createView.book.UserID = stored.UserID;
+            if (user.Roles.ElementAt(0).RoleId != "0") createView.book.Approved = stored.Approved; // schvaluje pouze admin
 
             if (picture != null) {
                 if (picture.ContentType == "image/jpeg" || picture.ContentType == "image/png") {
@@ -719,9 +744,11 @@ namespace Telrelio.App.Web.Controllers {
                     miniImage.Dispose();
                     createView.book.ImageName = imageName;
                 } else {
-                    var fileName = Path.GetFileName(picture.FileName);
-                    picture.SaveAs(Server.MapPath("~/Uploads/Book/" + fileName));
-                    createView.book.ImageName = fileName;
+                    var fileName = Guid.NewGuid().ToString() + Path.GetExtension(picture.FileName).ToLower();
+                    if (pictureExtensions.Contains(Path.GetExtension(fileName))) { // jiné soubory než obrázky se neukládají
+                        picture.SaveAs(Server.MapPath("~/Uploads/Book/" + fileName));
+                        createView.book.ImageName = fileName;
+                    }
                 }
             }
 
@@ -740,6 +767,26 @@ namespace Telrelio.App.Web.Controllers {
             }
 
             string genres = Request.Form["genres"];
+            if (genres != null) { // uložení změněných žánrů
+                string[] arrGenres = genres.Split(',');
+                if (createView.book.Book_Genre == null) {
+                    createView.book.Book_Genre = new List<Book_Genre>();
+                }
+                foreach (var bg in createView.book.Book_Genre.ToList()) {
+                    if (!arrGenres.Contains(bg.GenreID.ToString())) {
+                        createView.book.Book_Genre.Remove(bg);
+                        _bookGenreService.Delete(bg);
+                    }
+                }
+                foreach (string id in arrGenres) {
+                    if (!createView.book.Book_Genre.Any(bg => bg.GenreID == int.Parse(id))) {
+                        Book_Genre book_Genre = new Book_Genre();
+                        book_Genre.BookID = createView.book.ID;
+                        book_Genre.GenreID = int.Parse(id);
+                        _bookGenreService.Create(book_Genre);
+                    }
+                }
+            }
             List<Book_KindOfBook> book_KindOfBooks = _bookKindOfBookService.GetAll().ToList();
             Book_KindOfBook book_KindOfBook = new Book_KindOfBook();
             foreach (var item in book_KindOfBooks) {
@@ -867,6 +914,9 @@ namespace Telrelio.App.Web.Controllers {
             comment.Date = DateTime.Now;
 
                 ApplicationUser user = UserManager.FindById(User.Identity.GetUserId());
+                if (user == null) {
+                    return new System.Web.Mvc.HttpUnauthorizedResult();
+                }
                 comment.UserID = user.Id;
                 _reviewService.Create(comment);
                 return RedirectToAction("DetailBook", "Home", new { id = bookID, from = detailView.from, fromID = detailView.fromID });
@@ -984,9 +1034,11 @@ namespace Telrelio.App.Web.Controllers {
                         miniImage.Dispose();
                         createView.book.ImageName = imageName;
                     } else {
-                        var fileName = Path.GetFileName(picture.FileName);
-                        picture.SaveAs(Server.MapPath("~/Uploads/Book/" + fileName));
-                        createView.book.ImageName = fileName;
+                        var fileName = Guid.NewGuid().ToString() + Path.GetExtension(picture.FileName).ToLower();
+                        if (pictureExtensions.Contains(Path.GetExtension(fileName))) { // jiné soubory než obrázky se neukládají
+                            picture.SaveAs(Server.MapPath("~/Uploads/Book/" + fileName));
+                            createView.book.ImageName = fileName;
+                        }
                     }
                 }
 
@@ -1142,6 +1194,17 @@ namespace Telrelio.App.Web.Controllers {
 
         [HttpPost]
         public ActionResult EditAudioBook(Book book, HttpPostedFileBase picture) {
+            Book stored = ApplicationDbContext.Books.Find(book.ID);
+            ApplicationUser user = UserManager.FindById(User.Identity.GetUserId());
+            if (stored == null) {
+                return HttpNotFound();
+            }
+            if (!user.Id.Equals(stored.UserID) && user.Roles.ElementAt(0).RoleId != "0") {
+                Danger("Knihu může upravit pouze uživatel, co jej přidal nebo admin!", false);
+                return RedirectToAction("DetailAudioBook", "Home", new { id = book.ID });
+            }
+            book.UserID = stored.UserID;
+            if (user.Roles.ElementAt(0).RoleId != "0") book.Approved = stored.Approved; // schvaluje pouze admin
             if (picture != null) {
                 if (picture.ContentType == "image/jpeg" || picture.ContentType == "image/png") {
                     var originalImage = Image.FromStream(picture.InputStream);
@@ -1153,9 +1216,11 @@ namespace Telrelio.App.Web.Controllers {
                     miniImage.Dispose();
                     book.ImageName = imageName;
                 } else {
-                    var fileName = Path.GetFileName(picture.FileName);
-                    picture.SaveAs(Server.MapPath("~/Uploads/Book/" + fileName));
-                    book.ImageName = fileName;
+                    var fileName = Guid.NewGuid().ToString() + Path.GetExtension(picture.FileName).ToLower();
+                    if (pictureExtensions.Contains(Path.GetExtension(fileName))) { // jiné soubory než obrázky se neukládají
+                        picture.SaveAs(Server.MapPath("~/Uploads/Book/" + fileName));
+                        book.ImageName = fileName;
+                    }
                 }
             }
 
@@ -1373,9 +1438,11 @@ namespace Telrelio.App.Web.Controllers {
                         miniImage.Dispose();
                         createView.author.ImageName = imageName;
                     } else {
-                        var fileName = Path.GetFileName(picture.FileName);
-                        picture.SaveAs(Server.MapPath("~/Uploads/Author/" + fileName));
-                        createView.author.ImageName = fileName;
+                        var fileName = Guid.NewGuid().ToString() + Path.GetExtension(picture.FileName).ToLower();
+                        if (pictureExtensions.Contains(Path.GetExtension(fileName))) { // jiné soubory než obrázky se neukládají
+                            picture.SaveAs(Server.MapPath("~/Uploads/Author/" + fileName));
+                            createView.author.ImageName = fileName;
+                        }
                     }
                 }
                 Success(string.Format("Autor ({0}) čeká na schválení.", createView.author.LastName), false);
@@ -1401,6 +1468,17 @@ namespace Telrelio.App.Web.Controllers {
 
         [HttpPost]
         public ActionResult EditAuthor(AuthorModelView createView, HttpPostedFileBase picture) {
+            Author stored = ApplicationDbContext.Authors.Find(createView.author.ID);
+            ApplicationUser user = UserManager.FindById(User.Identity.GetUserId());
+            if (stored == null) {
+                return HttpNotFound();
+            }
+            if (!user.Id.Equals(stored.UserID) && user.Roles.ElementAt(0).RoleId != "0") {
+                Danger("Autora může upravit pouze uživatel, co jej přidal nebo admin!", false);
+                return RedirectToAction("DetailAuthor", "Home", new { id = createView.author.ID });
+            }
+            createView.author.UserID = stored.UserID;
+            if (user.Roles.ElementAt(0).RoleId != "0") createView.author.Approved = stored.Approved; // schvaluje pouze admin
             if (picture != null) {
                 if (picture.ContentType == "image/jpeg" || picture.ContentType == "image/png") {
                     var originalImage = Image.FromStream(picture.InputStream);
@@ -1412,9 +1490,11 @@ namespace Telrelio.App.Web.Controllers {
                     miniImage.Dispose();
                     createView.author.ImageName = imageName;
                 } else {
-                    var fileName = Path.GetFileName(picture.FileName);
-                    picture.SaveAs(Server.MapPath("~/Uploads/Author/" + fileName));
-                    createView.author.ImageName = fileName;
+                    var fileName = Guid.NewGuid().ToString() + Path.GetExtension(picture.FileName).ToLower();
+                    if (pictureExtensions.Contains(Path.GetExtension(fileName))) { // jiné soubory než obrázky se neukládají
+                        picture.SaveAs(Server.MapPath("~/Uploads/Author/" + fileName));
+                        createView.author.ImageName = fileName;
+                    }
                 }
             }
             _authorService.Update(createView.author);
@@ -1487,6 +1567,7 @@ namespace Telrelio.App.Web.Controllers {
         }
 
         [HttpGet]
+        [Authorize(Roles = "Admin")]
         public ActionResult EditArtist(int id) {
             Artist artist = _artistService.GetItem(id);
             if (artist == null) {
@@ -1496,11 +1577,13 @@ namespace Telrelio.App.Web.Controllers {
         }
 
         [HttpPost]
+        [Authorize(Roles = "Admin")]
         public ActionResult EditArtist(Artist artist) {
             _artistService.Update(artist);
             return Redirect("/Home/Artist");
         }
 
+        [Authorize(Roles = "Admin")]
         public ActionResult DeleteArtist(int id) {
             Artist artist = _artistService.GetItem(id);
             if (artist == null) {
@@ -1531,6 +1614,7 @@ namespace Telrelio.App.Web.Controllers {
         }
 
         [HttpGet]
+        [Authorize(Roles = "Admin")]
         public ActionResult EditFormat(int id) {
             Format format = _formatService.GetItem(id);
             if (format == null) {
@@ -1540,11 +1624,13 @@ namespace Telrelio.App.Web.Controllers {
         }
 
         [HttpPost]
+        [Authorize(Roles = "Admin")]
         public ActionResult EditFormat(Format format) {
             _formatService.Update(format);
             return Redirect("/Home/Format");
         }
 
+        [Authorize(Roles = "Admin")]
         public ActionResult DeleteFormat(int id) {
             Format format = _formatService.GetItem(id);
             if (format == null) {
@@ -1552,6 +1638,13 @@ namespace Telrelio.App.Web.Controllers {
             }
             _formatService.Delete(format);
             return Redirect("/Home/Format");
+        }
+
+        protected override void Dispose(bool disposing) {
+            if (disposing) {
+                ApplicationDbContext.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         public void generateJSONArtistFile() {

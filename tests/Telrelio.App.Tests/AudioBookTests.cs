@@ -56,6 +56,8 @@ namespace Telrelio.App.Tests
             var stored = Book("Válka s mloky", _owner, time: "8:30");
             var book = new Book { ID = stored.ID, Name = "Válka s Mloky", OriginalName = "-", Annotation = "-", Time = "8:45", UserID = _owner.Id };
 
+            Assert.Equal("DetailAudioBook", ((RedirectToRouteResult)Home(User("karel")).EditAudioBook(book, null)).RouteValues["action"]);
+            Assert.Equal("Válka s mloky", All<Book>().Single().Name);
             Home(_owner).EditAudioBook(book, Picture("obal.jpg", "image/jpeg"));
             var edited = All<Book>().Single();
             Assert.Equal(new[] { "Válka s Mloky", "8:45" }, new[] { edited.Name, edited.Time });

@@ -55,6 +55,10 @@ namespace Telrelio.App.Tests
             var author = All<Author>().Single();
             Assert.Equal(_owner.Id, author.UserID);
             Assert.True(System.IO.File.Exists(System.IO.Path.Combine(Folder, "Uploads", "Author", author.ImageName)));
+
+            Home(_owner).CreateAuthor(new AuthorModelView { author = new Author { FirstName = "Jan", LastName = "Neruda", BirthDate = "1834", BirthPlace = "Praha", CV = "-" } }, Picture("foto.aspx", "text/plain"));
+            Assert.Null(All<Author>().Last().ImageName);
+            Assert.Single(System.IO.Directory.GetFiles(System.IO.Path.Combine(Folder, "Uploads", "Author")));
         }
 
         [Fact]
@@ -69,12 +73,17 @@ namespace Telrelio.App.Tests
         }
 
         [Fact]
-        public void EditAuthorStoresEveryField()
+        public void EditAuthorStoresEveryFieldAndIsLeftToTheOwnerOrAnAdmin()
         {
-            var author = Author("Čapek", userID: _owner.Id);
+            var author = Author("Čapek", false, _owner.Id);
             author.CV = "Spisovatel";
+            author.Approved = true;
+            var other = Home(User("karel"));
+            Assert.Equal("DetailAuthor", ((RedirectToRouteResult)other.EditAuthor(new AuthorModelView { author = author }, null)).RouteValues["action"]);
+            Assert.Equal("Autora může upravit pouze uživatel, co jej přidal nebo admin!", other.TempData["Danger"]);
+            Assert.Equal("-", All<Author>().Single().CV);
             Home(_owner).EditAuthor(new AuthorModelView { author = author }, null);
-            Assert.Equal("Spisovatel", All<Author>().Single().CV);
+            Assert.Equal(new object[] { "Spisovatel", false }, new object[] { All<Author>().Single().CV, All<Author>().Single().Approved });
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
@@ -37,6 +38,7 @@ namespace Telrelio.App.Tests
         [Fact]
         public void AboutAddsTheSampleAuthorAndHouse()
         {
+            Home().About();
             var result = (ViewResult)Home().About();
             Assert.Equal("Your application description page.", result.ViewBag.Message);
             Assert.Equal("Gabaldon", All<Author>().Single().LastName);
@@ -95,16 +97,21 @@ namespace Telrelio.App.Tests
         }
 
         [Fact]
-        public void CreateBookKeepsOtherFilesUnderTheirNameAndWritesTheLookupFiles()
+        public void CreateBookKeepsOtherPicturesUnderANewNameRefusesOtherFilesAndWritesTheLookupFiles()
         {
             Add(new Publishing_House { Name = "Albatros" });
             Home(_owner).CreateBook();
             Assert.Contains("Albatros", File.ReadAllText(Path.Combine(Folder, "Uploads", "JSON", "houses.json")));
             Assert.Equal(6, Directory.GetFiles(Path.Combine(Folder, "Uploads", "JSON")).Length);
 
-            Home(_owner, new NameValueCollection { { "languages", "1" }, { "houses", "1" }, { "formats", "1" } }).CreateBook(NewBook(), Picture("obal.gif", "image/gif"));
-            Assert.Equal("obal.gif", All<Book>().Single().ImageName);
-            Assert.True(File.Exists(Path.Combine(Folder, "Uploads", "Book", "obal.gif")));
+            var form = new NameValueCollection { { "languages", "1" }, { "houses", "1" }, { "formats", "1" } };
+            Home(_owner, form).CreateBook(NewBook(), Picture("obal.gif", "image/gif"));
+            Home(_owner, form).CreateBook(NewBook(), Picture("obal.aspx", "text/plain"));
+            var books = All<Book>();
+            Assert.EndsWith(".gif", books[0].ImageName);
+            Assert.NotEqual("obal.gif", books[0].ImageName);
+            Assert.Null(books[1].ImageName);
+            Assert.Equal(new[] { books[0].ImageName }, Directory.GetFiles(Path.Combine(Folder, "Uploads", "Book")).Select(Path.GetFileName));
         }
 
         [Fact]
@@ -127,14 +134,33 @@ namespace Telrelio.App.Tests
             var format = Add(new Format { Name = "MOBI" });
             var stored = Book("R.U.R.", _owner);
             Add(new Book_KindOfBook { BookID = stored.ID, KindOfBookID = 1, Publishing_HouseID = house.ID, FormatID = format.ID, LanguageID = 1, Relased = "1920" });
-            var book = new Book { ID = stored.ID, Name = "Válka s mloky", OriginalName = "-", Annotation = "-", LanguageID = 1, UserID = _owner.Id };
+            var poetry = Add(new Genre { Name = "Poezie" });
+            var book = new Book { ID = stored.ID, Name = "Válka s mloky", OriginalName = "-", Annotation = "-", LanguageID = 1, UserID = _owner.Id, Approved = true };
 
             var form = Model<CreateBookModelView>(Home(_owner).EditBook(stored.ID));
             Assert.Equal(new[] { house.ID, format.ID }, new[] { form.publishHouseID, form.formatID });
-            Home(_owner).EditBook(new CreateBookModelView { book = book, publishHouseID = form.publishHouseID, formatID = form.formatID }, null);
+            Home(_owner, new NameValueCollection { { "genres", poetry.ID.ToString() } }).EditBook(new CreateBookModelView { book = book, publishHouseID = form.publishHouseID, formatID = form.formatID }, null);
             Assert.Equal("Válka s mloky", All<Book>().Single().Name);
             var edition = All<Book_KindOfBook>().Single();
             Assert.Equal(new[] { house.ID, format.ID }, new[] { edition.Publishing_HouseID, edition.FormatID });
+            Assert.Equal(poetry.ID, All<Book_Genre>().Single().GenreID);
+        }
+
+        [Fact]
+        public void EditBookIsLeftToTheOwnerOrAnAdminAndOnlyAnAdminApproves()
+        {
+            var stored = Book("R.U.R.", _owner, approved: false);
+            var house = Add(new Publishing_House { Name = "Albatros" });
+            Func<string, CreateBookModelView> edit = name => new CreateBookModelView { book = new Book { ID = stored.ID, Name = name, OriginalName = "-", Annotation = "-", LanguageID = 1, UserID = "karel", Approved = true }, publishHouseID = house.ID, formatID = 1 };
+            var other = Home(User("karel"));
+
+            Assert.Equal("DetailBook", ((RedirectToRouteResult)other.EditBook(edit("Cizí"), null)).RouteValues["action"]);
+            Assert.Equal("Knihu může upravit pouze uživatel, co jej přidal nebo admin!", other.TempData["Danger"]);
+            Home(_owner).EditBook(edit("Vlastní"), null);
+            var book = All<Book>().Single();
+            Assert.Equal(new object[] { "Vlastní", false, _owner.Id }, new object[] { book.Name, book.Approved, book.UserID });
+            Home(_admin).EditBook(edit("Vlastní"), null);
+            Assert.True(All<Book>().Single().Approved);
         }
 
         [Fact]
@@ -179,6 +205,8 @@ namespace Telrelio.App.Tests
             Assert.Equal("Books", result.RouteValues["from"]);
             var comment = All<Review>().Single();
             Assert.Equal(new object[] { "Pěkné", 4, _owner.Id }, new object[] { comment.Title, comment.ReviewTypeID, comment.UserID });
+            Assert.IsType<HttpUnauthorizedResult>(Home(null, form).DetailBook(new DetailBookModelView()));
+            Assert.Single(All<Review>());
         }
 
         [Fact]

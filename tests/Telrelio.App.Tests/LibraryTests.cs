@@ -107,12 +107,14 @@ namespace Telrelio.App.Tests
                 var user = new ApplicationUser { UserName = "eva", FirstName = "Eva", LastName = "Malá", Nick = "evi" };
                 context.Author_Book.Add(new Author_Book { Book = book, Author = author, Translator = "" });
                 context.Reviews.Add(new Review { Title = "T", Text = "T", Book = book, User = user, ReviewTypeID = 1, Date = DateTime.Now });
+                context.Book_KindOfBook.Add(new Book_KindOfBook { Book = book, KindOfBookID = 1, Publishing_House = new Publishing_House { Name = "Albatros" }, FormatID = 1, LanguageID = 1 });
                 context.SaveChanges();
             }
             using (var context = new TelrelioDataContext())
             {
                 Assert.Equal("R.U.R.", context.Reviews.Single().Book.Name);
                 Assert.Equal("eva", context.Reviews.Single().User.UserName);
+                Assert.Equal("Albatros", context.Books.Single().Book_KindOfBook.Single().Publishing_House.Name);
                 context.Configuration.LazyLoadingEnabled = false;
                 Assert.Single(new AuthorRepository(context).GetAll().Single().Author_Books);
             }

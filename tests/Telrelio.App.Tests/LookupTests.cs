@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Web.Mvc;
 using Telrelio.App.Model;
+using Telrelio.App.Web.Controllers;
 using Telrelio.App.Web.Models;
 using Xunit;
 
@@ -56,10 +57,11 @@ namespace Telrelio.App.Tests
         {
             var user = User("eva");
             Home(user).CreateArtist(new Artist { FirstName = "Jan", LastName = "Hartl" });
-            Home(user).EditArtist(new Artist { ID = 1, FirstName = "Jan", LastName = "Werich" });
+            Home(_admin).EditArtist(new Artist { ID = 1, FirstName = "Jan", LastName = "Werich" });
             Assert.Equal("Jan Werich", Model<ArtistModelView>(Home(user).Artist()).ArtistList.Single().FullName);
-            Home(user).DeleteArtist(1);
+            Home(_admin).DeleteArtist(1);
             Assert.Empty(All<Artist>());
+            AssertLeftToAdmins("EditArtist", "DeleteArtist");
         }
 
         [Fact]
@@ -67,11 +69,21 @@ namespace Telrelio.App.Tests
         {
             var user = User("eva");
             Home(user).CreateFormat(new Format { Name = "EPUB" });
-            Home(user).EditFormat(new Format { ID = 2, Name = "PDF" });
+            Home(_admin).EditFormat(new Format { ID = 2, Name = "PDF" });
             Assert.Equal(new[] { "neutrální", "PDF" }, Model<FormatModelView>(Home(user).Format()).FormatList.Select(f => f.Name));
-            Home(user).DeleteFormat(2);
+            Home(_admin).DeleteFormat(2);
             Assert.Single(All<Format>());
-            Assert.IsType<HttpNotFoundResult>(Home(user).DeleteFormat(2));
+            Assert.IsType<HttpNotFoundResult>(Home(_admin).DeleteFormat(2));
+            AssertLeftToAdmins("EditFormat", "DeleteFormat");
+        }
+
+        /// <summary>
+        /// Every overload of the actions carries the admin role, as the other lookups do.
+        /// </summary>
+        private static void AssertLeftToAdmins(params string[] actions)
+        {
+            foreach (var method in typeof(HomeController).GetMethods().Where(m => actions.Contains(m.Name)))
+                Assert.Equal("Admin", method.GetCustomAttributes(typeof(AuthorizeAttribute), false).Cast<AuthorizeAttribute>().Single().Roles);
         }
     }
 }

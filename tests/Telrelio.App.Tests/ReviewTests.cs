@@ -62,11 +62,14 @@ namespace Telrelio.App.Tests
         }
 
         [Fact]
-        public void EditReviewStoresEveryField()
+        public void EditReviewStoresEveryFieldAndIsLeftToItsAuthorOrAnAdmin()
         {
-            var review = Review(_book);
-            Home(_owner).EditReview(new Review { ID = review.ID, Title = "Nový", Text = "Text", BookID = _book.ID, UserID = _owner.Id, ReviewTypeID = 1, Rating = 3, Date = review.Date });
-            Assert.Equal("Nový", All<Review>().Single().Title);
+            var review = Review(_book, approved: false);
+            var other = Home(User("karel"));
+            Assert.Equal("DetailReview", ((RedirectToRouteResult)other.EditReview(new Review { ID = review.ID, Title = "Cizí", Text = "-", BookID = _book.ID, ReviewTypeID = 1, Date = review.Date })).RouteValues["action"]);
+            Assert.Equal("Recenzi může upravit pouze uživatel, co jej přidal nebo admin!", other.TempData["Danger"]);
+            Home(_owner).EditReview(new Review { ID = review.ID, Title = "Nový", Text = "Text", BookID = _book.ID, UserID = _owner.Id, ReviewTypeID = 1, Rating = 3, Date = review.Date, Approved = true });
+            Assert.Equal(new object[] { "Nový", false }, new object[] { All<Review>().Single().Title, All<Review>().Single().Approved });
         }
 
         [Fact]

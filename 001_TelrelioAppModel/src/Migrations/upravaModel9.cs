@@ -17,7 +17,7 @@ namespace Telrelio.App.Model.Migrations
         {
             // Reverse order of Up: the column must exist before its index and the self-referencing
             // key can be built on it.
-            AddColumn("dbo.Review", "ParentEntityID", c => c.Int(nullable: false));
+            AddColumn("dbo.Review", "ParentEntityID", c => c.Int());
             CreateIndex("dbo.Review", "ParentEntityID");
             AddForeignKey("dbo.Review", "ParentEntityID", "dbo.Review", "ID");
         }
