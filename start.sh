@@ -5,11 +5,11 @@ set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
 FASTCGI_PORT=${FASTCGI_PORT:-$((PORT + 1))}
-WEB=$PWD/004_TelrelioAppWebControllers
+WEB=$PWD/Telrelio.App.Web
 RUN=$(mktemp -d /tmp/telrelio.XXXXXX)
 
 dotnet build Telrelio.sln -v q -nologo
-[ -f "$WEB/App_Data/Telrelio.sqlite" ] || sqlite3 "$WEB/App_Data/Telrelio.sqlite" < 001_TelrelioAppModel/schema.sql
+[ -f "$WEB/App_Data/Telrelio.sqlite" ] || sqlite3 "$WEB/App_Data/Telrelio.sqlite" < Telrelio.App.Model/schema.sql
 
 cat > "$RUN/nginx.conf" <<CONF
 daemon off;
