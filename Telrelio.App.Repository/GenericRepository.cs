@@ -32,8 +32,7 @@ namespace Telrelio.App.Repository
         {
             // The predicate is translated to SQL, so it may use only expressions the provider can
             // translate.
-            IEnumerable<T> query = _dbset.Where(predicate).AsEnumerable();
-            return query;
+            return _dbset.Where(predicate).AsEnumerable();
         }
 
 

@@ -66,8 +66,7 @@ namespace Telrelio.App.Web.Controllers {
             List<Book> designatedBooksAudioBooks = new List<Book>();
 
             List<Author_Book> authorBooks = _authorBookService.GetAll().ToList();
-            var genres = _bookGenreService.GetAll();
-            List<Book_Genre> bookGenres = genres.ToList();
+            List<Book_Genre> bookGenres = _bookGenreService.GetAll().ToList();
 
             List<Book> books = new List<Book>();
             foreach (var book in model.BookList) {
@@ -85,8 +84,7 @@ namespace Telrelio.App.Web.Controllers {
             List<Book> bookList = new List<Book>();
             var startIndex = books.Count() > 6 ? books.Count() - 6 : 0;
             for(var i = books.Count - 1; i >= startIndex; i--) {
-                var tempBook = books.ElementAt(i);
-                bookList.Add(tempBook);
+                bookList.Add(books.ElementAt(i));
             }
 
             model.newBookList = designatedBooksEbooks;
@@ -461,8 +459,7 @@ namespace Telrelio.App.Web.Controllers {
             List<Book> designatedBooks = _bookService.GetAll().OrderBy(b => b.Approved).ToList();
             List<Book> books = new List<Book>();
             List<Author_Book> authorBooks = _authorBookService.GetAll().ToList();
-            var genres = _bookGenreService.GetAll();
-            List<Book_Genre> bookGenres = genres.ToList();
+            List<Book_Genre> bookGenres = _bookGenreService.GetAll().ToList();
             List<Genre> designatedGenres = new List<Genre>();
 
             BookModelView model = new BookModelView();
@@ -830,8 +827,7 @@ namespace Telrelio.App.Web.Controllers {
         [AllowAnonymous]
         public ActionResult DetailBook(int id, string from, int fromID = -1) {
             Book book = _bookService.GetItem(id);
-            var genres = _bookGenreService.GetAll();
-            List<Book_Genre> bookGenres = genres.ToList();
+            List<Book_Genre> bookGenres = _bookGenreService.GetAll().ToList();
             List<Author_Book> authorBooks = _authorBookService.GetAll().ToList();
             List<Book_KindOfBook> book_kindOfBooks = _bookKindOfBookService.GetAll().ToList();
             if (book == null) {
@@ -943,8 +939,7 @@ namespace Telrelio.App.Web.Controllers {
         public ActionResult AudioBook(string genre) {
             List<Book> designatedBooks = _bookService.GetAll().OrderBy(b => b.Approved).ToList();
             List<Author_Book> authorBooks = _authorBookService.GetAll().ToList();
-            var genres = _bookGenreService.GetAll();
-            List<Book_Genre> bookGenres = genres.ToList();
+            List<Book_Genre> bookGenres = _bookGenreService.GetAll().ToList();
             List<Book> books = new List<Book>();
             List<Genre> designatedGenres = new List<Genre>();
 
@@ -1250,8 +1245,7 @@ namespace Telrelio.App.Web.Controllers {
         [AllowAnonymous]
         public ActionResult DetailAudioBook(int id, string from, int fromID = -1) {
             Book book = _bookService.GetItem(id);
-            var genres = _bookGenreService.GetAll();
-            List<Book_Genre> bookGenres = genres.ToList();
+            List<Book_Genre> bookGenres = _bookGenreService.GetAll().ToList();
             List<Author_Book> authorBooks = _authorBookService.GetAll().ToList();
             List<Artist> artists = _artistService.GetAll().ToList();
             List<Book_KindOfBook> book_kindOfBooks = _bookKindOfBookService.GetAll().ToList();
