@@ -7,7 +7,7 @@ namespace Telrelio.App.Model.Migrations
     {
         public Configuration()
         {
-            // Schema changes happen only through explicit migration classes like those above.
+            // Schema changes happen only through the explicit migration classes beside this one.
             AutomaticMigrationsEnabled = false;
         }
 
